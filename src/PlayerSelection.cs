@@ -22,8 +22,8 @@ public class PlayerSelection : MonoBehaviour {
 			var ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			var screenPos = Input.mousePosition;
 			screenPos.z = 20;
-			var wolrdPos = Camera.main.ScreenToWorldPoint(screenPos);
-			Debug.DrawRay(new Vector3(0,0,-10),wolrdPos,Color.red);
+			var worldPos = Camera.main.ScreenToWorldPoint(screenPos);
+			Debug.DrawRay(new Vector3(0,0,-10),worldPos,Color.red);
 			if(Physics.Raycast(ray, out hit, 100)) {
 				if(hit.collider.tag == "NextBtn") {
 					Debug.Log("Next");

@@ -4,7 +4,7 @@ public class SwipeTouch : MonoBehaviour {
 
 	private Vector2 fingerStartPos = Vector2.zero;
 	private bool isSwipe = false;
-	private float fingerStarTime = 0.0f;
+	private float fingerStartTime = 0.0f;
 	private float minSwipeDist = 50f;
 	private float maxSwipeTime = 0.5f;
 	
@@ -24,7 +24,7 @@ public class SwipeTouch : MonoBehaviour {
 				switch(touch.phase) {
 				case TouchPhase.Began :
 					isSwipe = true;
-					fingerStarTime = Time.time;
+					fingerStartTime = Time.time;
 					fingerStartPos = touch.position;
 					break;
 					
@@ -33,7 +33,7 @@ public class SwipeTouch : MonoBehaviour {
 					break;
 					
 				case TouchPhase.Ended:
-					float gestureTime = Time.time - fingerStarTime;
+					float gestureTime = Time.time - fingerStartTime;
 					float gestureDist = (touch.position - fingerStartPos).magnitude;
 					
 					if(isSwipe && gestureTime < maxSwipeTime && gestureDist > minSwipeDist) {
