@@ -31,14 +31,14 @@ public class SettingScript : MonoBehaviour {
 		
 		if(!PlayerPrefs.HasKey("Sound")) {
 			Debug.Log("first time and now setting sound key");
-			PlayerPrefs.SetInt("Sound", (1));
+			PlayerPrefs.SetInt("Sound", 1);
 		} else {
 			Debug.Log("not first time and it has sound key");
 		}
 		
 		if(!PlayerPrefs.HasKey("Music")) {
 			Debug.Log("first time and now setting music key");
-			PlayerPrefs.SetInt("Music", (1));
+			PlayerPrefs.SetInt("Music", 1);
 		} else {
 			Debug.Log("not first time and it has music key");
 		}
@@ -73,13 +73,13 @@ public class SettingScript : MonoBehaviour {
 				}else if(hit.collider.tag == "ChkMusic") {
 					if(goMusic.renderer.material.mainTexture == texChecked) {
 						goMusic.renderer.material.mainTexture = texUnchecked;
-						PlayerPrefs.SetInt("Music", (0));
+						PlayerPrefs.SetInt("Music", 0);
 						if(goAudio.audio.isPlaying) {
 							goAudio.audio.Stop();
 						}
 					} else if(goMusic.renderer.material.mainTexture == texUnchecked) {
 						goMusic.renderer.material.mainTexture = texChecked;
-						PlayerPrefs.SetInt("Music", (1));
+						PlayerPrefs.SetInt("Music", 1);
 						if(!goAudio.audio.isPlaying) {
 							goAudio.audio.Play();
 						}
@@ -87,30 +87,30 @@ public class SettingScript : MonoBehaviour {
 				}else if(hit.collider.tag == "ChkSound") {
 					if(goSound.renderer.material.mainTexture == texChecked) {
 						goSound.renderer.material.mainTexture = texUnchecked;
-						PlayerPrefs.SetInt("Sound", (0));
+						PlayerPrefs.SetInt("Sound", 0);
 					} else if(goSound.renderer.material.mainTexture == texUnchecked) {
 						goSound.renderer.material.mainTexture = texChecked;
-						PlayerPrefs.SetInt("Sound", (1));
+						PlayerPrefs.SetInt("Sound", 1);
 					}
 				} else if(hit.collider.tag == "radTouch") {
 					if(goTouch.renderer.material.mainTexture == texRadioChecked) {
 						goTouch.renderer.material.mainTexture = texRadioUnchecked;
 						goAcc.renderer.material.mainTexture = texRadioChecked;
-						PlayerPrefs.SetInt("GameMode", (0));
+						PlayerPrefs.SetInt("GameMode", 0);
 					} else if(goTouch.renderer.material.mainTexture == texRadioUnchecked) {
 						goTouch.renderer.material.mainTexture = texRadioChecked;
 						goAcc.renderer.material.mainTexture = texRadioUnchecked;
-						PlayerPrefs.SetInt("GameMode", (1));
+						PlayerPrefs.SetInt("GameMode", 1);
 					}
 				} else if(hit.collider.tag == "radAcc") {
 					if(goAcc.renderer.material.mainTexture == texRadioChecked) {
 						goAcc.renderer.material.mainTexture = texRadioUnchecked;
 						goTouch.renderer.material.mainTexture = texRadioChecked;
-						PlayerPrefs.SetInt("GameMode", (1));
+						PlayerPrefs.SetInt("GameMode", 1);
 					} else if(goAcc.renderer.material.mainTexture == texRadioUnchecked) {
 						goAcc.renderer.material.mainTexture = texRadioChecked;
 						goTouch.renderer.material.mainTexture = texRadioUnchecked;
-						PlayerPrefs.SetInt("GameMode", (0));
+						PlayerPrefs.SetInt("GameMode", 0);
 					}
 				}
 			}
