@@ -34,23 +34,17 @@ public class LevelType : MonoBehaviour {
 			Debug.DrawRay(new Vector3(0,0,-10),worldPos,Color.red);
 			if(Physics.Raycast(ray, out hit, 100)) {
 				if(hit.collider.tag == "LevelEasy") {
-					Debug.Log("Level " +
-					          "Easy " +
-					          "Selected");
+					Debug.Log("Level Easy Selected");
 					levelType = 0;
 					goEasy.renderer.material.mainTexture = texEasyHover;
 					Application.LoadLevel("Easy");
 				}else if(hit.collider.tag == "LevelModerate") {
-					Debug.Log("Level " + 
-					          "Moderate " +
-					          "Selected");
+					Debug.Log("Level Moderate Selected");
 					levelType = 1;
 					goModerate.renderer.material.mainTexture = texNormalHover;
 					Application.LoadLevel("Normal");
 				}else if(hit.collider.tag == "LevelIntermidiate") {
-					Debug.Log("Level " +
-					          "Intermidiate " +
-					          "Selected");
+					Debug.Log("Level Intermidiate Selected");
 					levelType = 2;
 					goIntermidiate.renderer.material.mainTexture = texHardHover;
 					Application.LoadLevel("Hard");
